@@ -82,7 +82,8 @@ public class MainMenuEfftecs : MonoBehaviour {
         {
             PlayerPrefs.SetInt("Level2", 1);
         }
-
+        Invoke("camChange", 4f);
+        Invoke("BG_CHANGER", Random.Range(6.9f, 10f));
     }
 	
 	// Update is called once per frame

@@ -143,12 +143,12 @@ public class TsAdsManager : MonoBehaviour {
 		}   
     }  
     
-	public static void ShowUnityAd()
+	public static void ShowUnityAd(ShowOptions options = null)
     {
 		// Falls back to the AdMob interstitial when no Unity video is ready.
 		if (Advertisement.IsReady())
 		{
-			Advertisement.Show(); 
+			Advertisement.Show(options); 
 		}
         else
         {

@@ -1,0 +1,1 @@
+public enum AMPosition { Top, Bottom }

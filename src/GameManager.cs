@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// State shared by every scene, made on first use and kept for the whole run.
+/// </summary>
+public class GameManager {
+
+	static GameManager instance;
+
+	public static GameManager Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new GameManager();
+			}
+			return instance;
+		}
+	}
+
+	public int World_no = 1;
+	public int CAR_no = 1;
+	public int Character_no;
+	public Color CAR_COLORR;
+	public bool tag = true;
+	public bool fromLevelToSelection;
+	public float time1_audio, time2_audio;
+	public bool b_ExitDialogEnable;
+	public int rings_collected;
+	public bool onetime;
+}
