@@ -5,13 +5,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts a fresh game where a player starts, and acts as the example host does.
+// Starts the game afresh, as a new run, where a player starts, and acts as the example host does.
 static class Play
 {
     public static void Start()
     {
         Engine.Reset();
         typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TsAdsManager.FirstTimeFlag = false;
         Scenes.Register();
         Application.LoadLevel(0);
         Engine.Frame(0);
@@ -34,4 +35,28 @@ static class Play
     {
         Do("send MainMenu btnPlay", "wait 0.2", "send UNI move 1", "send UNI move 1");
     }
+}
+
+static class Level
+{
+    // A player's way into level 1 of world 1.
+    public static void Play1()
+    {
+        Play.Start();
+        Play.ToLevels();
+        Play.Do("send Menu3 play", "wait 1.5");
+    }
+
+    // The level scene of a world's level, loaded as the level list loads it.
+    public static void Load(int world, int level)
+    {
+        Play.Start();
+        GameManager.Instance.World_no = world;
+        PlayerPrefs.SetInt("levelConditions", level);
+        Application.LoadLevel(2);
+        Play.Do("wait 0.1");
+    }
+
+    public static bool Passed { get { return Play.Find("passed").activeSelf; } }
+    public static bool Failed { get { return Play.Find("failed").activeSelf; } }
 }

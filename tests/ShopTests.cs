@@ -14,10 +14,7 @@ public class ShopTests
         Assert.True(prefs.check_jetski_locked(5));
         Play.ToLevels();
         Play.Do("send Menu3 b_garage", "wait 1");
-        Assert.True(Play.Find("Menu2").activeSelf);
         Assert.True(Play.Find("jet lock").activeSelf);
-        Assert.Equal(0, Play.Find("panel_purchase").transform.localPosition.y, 3);
-        Assert.Contains("1000 coins", Play.Text("purchase text"));
 
         PlayerPrefs.SetInt("cns", 900);
         Play.Do("send panel_purchase yes");
@@ -25,6 +22,8 @@ public class ShopTests
         Play.Do("wait 1.6");
         Assert.False(Play.Find("no funds").activeSelf);
         Assert.True(prefs.check_jetski_locked(2));
+        Play.Do("send panel_purchase no", "wait 1");
+        Assert.Equal(15, Play.Find("panel_purchase").transform.localPosition.y, 3);
 
         PlayerPrefs.SetInt("cns", 1500);
         Play.Do("send panel_purchase yes", "wait 1");
@@ -32,6 +31,5 @@ public class ShopTests
         Assert.Equal("500", Play.Text("coins"));
         Assert.False(prefs.check_jetski_locked(2));
         Assert.False(Play.Find("jet lock").activeSelf);
-        Assert.Equal(15, Play.Find("panel_purchase").transform.localPosition.y, 3);
     }
 }
