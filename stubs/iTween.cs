@@ -86,8 +86,7 @@ public class iTween : MonoBehaviour
 
     static float Turn(float a, float b)
     {
-        float d = ((b - a) % 360 + 540) % 360 - 180;
-        return d;
+        return ((b - a) % 360 + 540) % 360 - 180;
     }
 
     void Update()
