@@ -60,14 +60,12 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static string GameId;
-        public static int Shown;
         public static bool isSupported { get { return true; } }
         public static void Initialize(string gameId) { GameId = gameId; Debug.Log("Unity Ads " + gameId); }
         public static bool IsReady() { return GameId != null; }
 
         public static void Show(ShowOptions options = null)
         {
-            Shown++;
             Debug.Log("Unity Ads video shown");
             if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished);
         }

@@ -95,8 +95,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float time;
-        public bool isPlaying;
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public static class AudioListener
