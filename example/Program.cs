@@ -53,7 +53,7 @@ public static class Program
             case "key":
                 KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]);
                 Input.HeldKeys.Add(key);
-                Engine.Frame(1f / 60);
+                Engine.Run(w.Count > 2 ? Number(w[2]) : 1f / 60);
                 Input.HeldKeys.Remove(key);
                 break;
             case "enter": Any(w[1]).SendMessage("OnTriggerEnter", Any(w[2]).GetComponent<Collider>()); break;

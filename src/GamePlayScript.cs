@@ -61,7 +61,7 @@ public class GamePlayScript : MonoBehaviour {
 	void Update () 
 	{
 		// Back to the level list, which opens at the level just played; a drowning may have frozen time.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			GameManager.Instance.fromLevelToSelection = true;
 			Time.timeScale = 1;

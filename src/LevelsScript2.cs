@@ -105,7 +105,7 @@ public GameObject loadingMenu;
     }
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             // Escape goes back one scene in build order, so scene order in the build settings
@@ -119,6 +119,7 @@ public GameObject loadingMenu;
         // Ignores presses for locked levels; num must be 1-based like the saved "Level".
         if (!btnPress && num<=PlayerPrefs.GetInt("Level"))
         {
+            btnPress = true;
             PlayerPrefs.SetInt("levelConditions", num);
             iTween.MoveTo(GameObject.Find("Levels"), iTween.Hash("y", -10f, "time", 1f, "easetype", iTween.EaseType.linear));
             iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.9f, "delay", 0.4f, "easetype", iTween.EaseType.linear));
@@ -147,7 +148,7 @@ public GameObject loadingMenu;
         {
             go = GameObject.Find("lve" + i);
             next = GameObject.Find("l" + i).transform.position;
-            iTween.MoveTo(go, iTween.Hash("position", next, "time ", 0.1f, "delay", delay, "easetype ", iTween.EaseType.easeOutElastic));
+            iTween.MoveTo(go, iTween.Hash("position", next, "time", 0.1f, "delay", delay, "easetype", iTween.EaseType.easeOutElastic));
             delay += 0.1f;
         }
     }
@@ -204,6 +205,7 @@ public GameObject loadingMenu;
     {
 		if (GameManager.Instance.World_no == 1 && !btnPress && traverse <= PlayerPrefs.GetInt("Level"))
 		{
+            btnPress = true;
             ((GameObject)this.gameObject.transform.parent.gameObject).GetComponent<MENU_UNI>().showCam.SetActive(false);
  			PlayerPrefs.SetInt("levelConditions", traverse);
 			iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.4f, "delay", 0.2f, "easetype", iTween.EaseType.linear));
@@ -270,7 +272,7 @@ public GameObject loadingMenu;
     {
         float temp = 0f;
 
-        temp = GameObject.Find("rnd (1)").transform.localRotation.z;
+        temp = GameObject.Find("rnd (1)").transform.localEulerAngles.z;
         while (temp > angle)
         {
             t = Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;

@@ -135,7 +135,7 @@ public class MENU_UNI : MonoBehaviour
     void Update()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             Application.LoadLevel(Application.loadedLevel - 1);
@@ -189,7 +189,7 @@ public class MENU_UNI : MonoBehaviour
         }
         else if (traverse == 22)
         {
-            iTween.MoveTo(GameObject.Find("char" + GameManager.Instance.Character_no), iTween.Hash("y", 50, "time ", 1f, "easetype ", iTween.EaseType.linear));
+            iTween.MoveTo(GameObject.Find("char" + GameManager.Instance.Character_no), iTween.Hash("y", 50, "time", 1f, "easetype", iTween.EaseType.linear));
             all_false_except(2);
             this.gameObject.transform.FindChild("Menu2").GetComponent<control_jet_shop>().Awake1();
             nexter.SetActive(true);

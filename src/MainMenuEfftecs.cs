@@ -91,7 +91,7 @@ public class MainMenuEfftecs : MonoBehaviour {
 
         // Escape opens the exit dialog; btnPress then blocks the other menu buttons until No is
         // pressed.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 			print("aya");
         	iTween.MoveTo(GameObject.Find("Dialog"), iTween.Hash("y", 0f, "time", 1f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic));

@@ -26,9 +26,9 @@ public class panel_purchase : MonoBehaviour {
 		// Local y 0 brings the panel into view, and y 15 in yes and no moves it back out.
 		iTween.MoveTo (gameObject, iTween.Hash (
 			"y", 0f, 
-			"time ", 0.5f,
+			"time", 0.5f,
 			"isLocal", true , 
-			"easetype ", iTween.EaseType.easeOutQuad));
+			"easetype", iTween.EaseType.easeOutQuad));
 	}
 
 	// Update is called once per frame
@@ -50,9 +50,9 @@ public class panel_purchase : MonoBehaviour {
 			
 			iTween.MoveTo (gameObject, iTween.Hash (
 				"y", 15f, 
-				"time ", 0.5f,
+				"time", 0.5f,
 				"isLocal", true , 
-				"easetype ", iTween.EaseType.easeOutQuad));
+				"easetype", iTween.EaseType.easeOutQuad));
 			
 			if (world){
 				// WORLD
@@ -94,8 +94,8 @@ public class panel_purchase : MonoBehaviour {
 	void no (){
 		iTween.MoveTo (gameObject, iTween.Hash (
 			"y", 15f, 
-			"time ", 0.5f,
+			"time", 0.5f,
 			"isLocal", true , 
-			"easetype ", iTween.EaseType.easeOutQuad));
+			"easetype", iTween.EaseType.easeOutQuad));
 	}
 }

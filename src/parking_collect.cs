@@ -81,7 +81,8 @@ public class parking_collect : MonoBehaviour {
 				print(xd + "    " + zd + " ----" + yr);
 
 
-				angley = yr;
+				// Brought into -10..350, so headings on either side of 0/360 still compare as near.
+				angley = (yr + 370) % 360 - 10;
 				print(angley);
 
 				// The car's centre must be within 0.45 on x and 0.9 on z of the spot. Inside that

@@ -66,6 +66,7 @@ public class LevelTests
         Assert.Equal(0.6f, Park(10, 4).width, 3);
         Assert.Equal(0.35f, Park(11, 4).width, 3);
         Assert.Equal(0.6f, Park(10, 184).width, 3);
+        Assert.Equal(0.6f, Park(10, 356).width, 3);
         Assert.Equal(0, Park(10, 30).width);
         Assert.Equal(1, Park(10, 1).width);
         Assert.True(Play.Get<Rigidbody>("PlayerCar").isKinematic);

@@ -38,7 +38,7 @@ public class SelectionTests
         Play.ToLevels();
         Play.Do("send Menu3 move 1", "send Menu3 move 1", "send Menu3 play", "wait 1.5");
         Assert.Equal(2, Application.loadedLevel);
-        Play.Do("key Escape", "wait 0.1");
+        Play.Do("key Escape 0.1", "wait 0.1");
         Assert.True(Play.Find("Menu3").activeSelf);
         Assert.Equal("Level 3", Play.Text("lvlx"));
     }
@@ -77,7 +77,7 @@ public class SelectionTests
         Reward(true);
         Assert.Equal(200, PlayerPrefs.GetInt("cns"));
         Assert.False(Play.Find("adButton").activeSelf);
-        Play.Do("key Escape", "wait 0.1", "send MainMenu btnPlay", "wait 0.1");
+        Play.Do("key Escape 0.1", "wait 0.1", "send MainMenu btnPlay", "wait 0.1");
         Assert.Equal(1, Application.loadedLevel);
         Assert.False(Play.Find("adButton").activeSelf);
     }
@@ -106,7 +106,7 @@ public class SelectionTests
 
         Play.Do("send Menu3 move 2", "send Menu3 move 2");
         Assert.Equal("Level 1", Play.Text("lvlx"));
-        Play.Do("send Menu3 play", "wait 1");
+        Play.Do("send Menu3 play", "send Menu3 play", "wait 1");
         Assert.Equal(1, PlayerPrefs.GetInt("levelConditions"));
         Assert.Equal(shown + 1, TsAdsManager.interstitial.Shown);
         Assert.Equal(2, Application.loadedLevel);

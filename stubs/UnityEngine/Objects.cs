@@ -332,6 +332,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Live().Where(b => b.started)) b.Call("Update");
             foreach (MonoBehaviour b in behaviours.ToList()) b.Tick();
             foreach (MonoBehaviour b in Live().Where(b => b.started)) b.Call("LateUpdate");
+            Input.lastFrameKeys = new HashSet<KeyCode>(Input.HeldKeys);
             foreach (Object o in doomed.ToList()) Kill(o);
             doomed.Clear();
             AsyncOperation load = Application.loading;
@@ -384,6 +385,7 @@ namespace UnityEngine
             doomed.Clear();
             PlayerPrefs.DeleteAll();
             Input.HeldKeys.Clear();
+            Input.lastFrameKeys.Clear();
             Input.Axes.Clear();
             Input.mousePosition = Vector3.zero;
             Time.timeScale = 1;

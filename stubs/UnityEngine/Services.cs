@@ -22,9 +22,10 @@ namespace UnityEngine
     public static class Input
     {
         public static readonly HashSet<KeyCode> HeldKeys = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> lastFrameKeys = new HashSet<KeyCode>();
         public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
         public static Vector3 mousePosition;
-        public static bool GetKey(KeyCode key) { return HeldKeys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return HeldKeys.Contains(key) && !lastFrameKeys.Contains(key); }
         public static float GetAxis(string axisName) { float v; return Axes.TryGetValue(axisName, out v) ? v : 0; }
     }
 
