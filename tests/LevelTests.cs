@@ -5,7 +5,7 @@ using Xunit;
 public class LevelTests
 {
     [Fact]
-    public void Points_reveal_the_next_point_and_the_end_point_passes_the_level()
+    public void Points_reveal_the_next_point_and_the_end_point_passes_the_level_and_stops_the_timer()
     {
         Level.Play1();
         Assert.False(Play.Find("point (2)").activeSelf);
@@ -17,6 +17,10 @@ public class LevelTests
         Assert.False(Level.Passed);
         Play.Do("enter pointEnd carCollider");
         Assert.True(Level.Passed);
+        string time = Play.Text("timer");
+        Play.Do("wait 2");
+        Assert.Equal(time, Play.Text("timer"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
     }
 
     [Fact]
@@ -73,18 +77,6 @@ public class LevelTests
         Assert.False(Level.Passed);
         Play.Do("wait 1.2");
         Assert.True(Level.Passed);
-    }
-
-    [Fact]
-    public void Level_passed_stops_the_timer_and_unlocks_the_next_level()
-    {
-        Level.Play1();
-        Play.Do("enter pointEnd carCollider");
-        string time = Play.Text("timer");
-        Play.Do("wait 2");
-        Assert.True(Level.Passed);
-        Assert.Equal(time, Play.Text("timer"));
-        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
     }
 
     [Fact]
