@@ -58,10 +58,10 @@ public static class Scenes
         Text<tk2dSprite>("blink").gameObject.AddComponent<BlinkEffect>();
     }
 
-    static LevelsScript2 LevelList(GameObject page)
+    static LevelsScript LevelList(GameObject page)
     {
         Hidden(Make("LOCK", page));
-        LevelsScript2 levels = page.AddComponent<LevelsScript2>();
+        LevelsScript levels = page.AddComponent<LevelsScript>();
         levels.story = Text<tk2dTextMesh>("story " + page.name, page);
         return levels;
     }

@@ -206,7 +206,7 @@ public class MENU_UNI : MonoBehaviour
         {
             showCam.SetActive(true);
             all_false_except(3);
-            this.gameObject.transform.FindChild("Menu3").GetComponent<LevelsScript2>().Awake1();
+            this.gameObject.transform.FindChild("Menu3").GetComponent<LevelsScript>().Awake1();
             nexter.SetActive(false);
             backer.SetActive(true);
             nexter.SetActive(false);
@@ -217,7 +217,7 @@ public class MENU_UNI : MonoBehaviour
         nexter.SetActive(false);
         traverse = 4;
         all_false_except(4);
-        this.gameObject.transform.FindChild("Menu3").GetComponent<LevelsScript2>().Awake1();
+        this.gameObject.transform.FindChild("Menu3").GetComponent<LevelsScript>().Awake1();
         nexter.SetActive(false);
         backer.SetActive(true);
     }

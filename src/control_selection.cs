@@ -3,7 +3,7 @@ using UnityEngine;
 public class control_selection : MonoBehaviour {
 
 	/// <summary>
-	/// Shows the chosen vehicle turning; LevelsScript2.getCAR1 stops this tween before copying the car.
+	/// Shows the chosen vehicle turning; LevelsScript.getCAR1 stops this tween before copying the car.
 	/// </summary>
 	public void Awake1()
 	{

@@ -43,7 +43,7 @@ public class control_worlds : MonoBehaviour {
 	void next_sccc(){
 		gameObject.SetActive (false);		
 		GameObject.Find ("UNI").transform.FindChild ("Menu4").gameObject.SetActive (true);
-		GameObject.Find ("UNI").transform.FindChild ("Menu4").GetComponent<LevelsScript2> ().Awake1 ();
+		GameObject.Find ("UNI").transform.FindChild ("Menu4").GetComponent<LevelsScript> ().Awake1 ();
 		backer.SetActive (true);
 		GameObject.Find ("UNI").GetComponent<MENU_UNI>().traverse4();
 	}

@@ -5,7 +5,7 @@ using System.Collections;
 /// Level browser for the eight missions; traverse is the 1-based level shown, and a level is
 /// playable only while traverse &lt;= the saved "Level" value.
 /// </summary>
-public class LevelsScript2 : MonoBehaviour {
+public class LevelsScript : MonoBehaviour {
 
 public GameObject loadingMenu;
     bool btnPress;
