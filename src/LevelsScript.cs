@@ -9,7 +9,7 @@ public class LevelsScript : MonoBehaviour {
 
 public GameObject loadingMenu;
     bool btnPress;
-	string[] array_s ;
+	string[] stories ;
 	string str1 = "DRIVE TO FUEL STATION AND PARK CAR ON FUELING SPOT.";
     string str2 = "PARK THE CAR IN THE SERVICE STATION FOR WASHING.";
     string str3 = "DRIVE THE CAR AND PARK IT IN THE GARAGE FOR OIL CHANGE.";
@@ -18,18 +18,18 @@ public GameObject loadingMenu;
     string str6 = "PARK THE CAR IN THE FUEL STATION WITH PERFECTION.";
     string str7 = "PARK THE CAR IN THE IMPOSSIBLE PARKING LOT.";
     string str8 = "DRIVE AND PARK CAR IN THE SHOW ROOM.";
-    int traverse = 1,JUTTSKI=2;
+    int traverse = 1,jetski=2;
 	
 	public tk2dTextMesh story;
     float time = 4f, x_, counter = 1f;
     public float offset;
     public GameObject slider;
-    private bool chala;
+    private bool moved;
     private float tempTime;
-    private int prc;
-    private float countr1;
-    private AsyncOperation Load_;
-    private bool jabKahaJaye1;
+    private int percent;
+    private float step;
+    private AsyncOperation loading;
+    private bool loadStarted;
     private float this_angle;
     private GameObject t;
 
@@ -56,7 +56,7 @@ public GameObject loadingMenu;
     {
         // Built in Start because field initializers cannot reference the other instance strings;
         // index is traverse-1, so the order must match the level numbers.
-        array_s = new string[8]{str1,str2,str3,str4,str5,str6,str7,str8};
+        stories = new string[8]{str1,str2,str3,str4,str5,str6,str7,str8};
         Debug.Log(PlayerPrefs.GetInt("Level"));
     }
     /// <summary>
@@ -159,21 +159,21 @@ public GameObject loadingMenu;
     /// </summary>
     void move(int id)
     {
-        chala = false;
+        moved = false;
 		if (id == 1 && traverse  <= 7)
         {
-            chala = true;
+            moved = true;
 			traverse ++;
         }
         else if (id == 2 && traverse  > 1)
         {
-            chala = true;
+            moved = true;
 			traverse --;
         }
-        if (chala)
+        if (moved)
         {
 			GameObject.Find("lvlx").GetComponent<tk2dTextMesh>().text = "Level "+traverse;
-			story.text = array_s[traverse-1];
+			story.text = stories[traverse-1];
 			GameObject.Find("scn").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("scn").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Scene "+traverse));
 		}
         // The lock overlay is refreshed even when traverse did not change.
@@ -194,7 +194,7 @@ public GameObject loadingMenu;
     void b_garage()
     {
         iTween.ScaleTo(GameObject.Find("panel_bound"), iTween.Hash("x", 0f, "y", 0f, "time", 0.2f, "delay", 0.0f, "easetype", iTween.EaseType.linear));
-        GameObject.Find("UNI").GetComponent<MENU_UNI>().bound(JUTTSKI);
+        GameObject.Find("UNI").GetComponent<MENU_UNI>().bound(jetski);
     }
 
     /// <summary>
@@ -216,17 +216,17 @@ public GameObject loadingMenu;
     }
     private void bar_round1()
     {
-        if (countr1 < 361)
+        if (step < 361)
         {
-            countr1 += 1;
+            step += 1;
             // Spreads the 4-second duration over 360 steps, about 0.011 s each; at step 180 the
             // label reads 50%.
             tempTime = time / 360;
             counter -= 1;
-            float flo = ((countr1 / 360.0f) * 100f);
-            prc = (int)flo;
-            print(prc);
-            GameObject.Find("perc").GetComponent<tk2dTextMesh>().text = prc + "%";
+            float flo = ((step / 360.0f) * 100f);
+            percent = (int)flo;
+            print(percent);
+            GameObject.Find("perc").GetComponent<tk2dTextMesh>().text = percent + "%";
             iTween.RotateTo(GameObject.Find("pivotcir"), iTween.Hash("z", counter, "time", tempTime, "isLocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "ins", "oncompletetarget", gameObject));
 
         }
@@ -238,16 +238,16 @@ public GameObject loadingMenu;
     IEnumerator sim1()
     {
         yield return new WaitForSeconds(0.5f);
-        Load_ = Application.LoadLevelAsync(Application.loadedLevel + 1);
+        loading = Application.LoadLevelAsync(Application.loadedLevel + 1);
         bar_round();
-        jabKahaJaye1 = true;
+        loadStarted = true;
     }
     /// <summary>
     /// Polls load progress every 0.05 s through ins1 and fills the bar until progress reaches 1.
     /// </summary>
     private void bar_round()
     {
-        if (Load_.progress < 1)
+        if (loading.progress < 1)
         {
             ins1();
         }
@@ -265,7 +265,7 @@ public GameObject loadingMenu;
     }
     void ins1()
     {
-        GameObject.Find("fillIt").GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0f, 0f, Load_.progress, 1f);
+        GameObject.Find("fillIt").GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0f, 0f, loading.progress, 1f);
         Invoke("bar_round", 0.05f);
     }
     void ins2(float angle)

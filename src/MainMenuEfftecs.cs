@@ -3,7 +3,7 @@ using System.Collections;
 
 public class MainMenuEfftecs : MonoBehaviour {
 
-	int j = 1;
+	int camIndex = 1;
     public GameObject vehh;
     Vector3 poss;
     public Material matt;
@@ -17,16 +17,16 @@ public class MainMenuEfftecs : MonoBehaviour {
     /// </summary>
     void camChange()
     {
-        j++;
-        if (j == 4)
+        camIndex++;
+        if (camIndex == 4)
         {
-            j = 1;
+            camIndex = 1;
         }
         GameObject.Find("POSSS").transform.GetChild(0).gameObject.SetActive(false);
         GameObject.Find("POSSS").transform.GetChild(1).gameObject.SetActive(false);
         GameObject.Find("POSSS").transform.GetChild(2).gameObject.SetActive(false);
-        print(j);
-        GameObject.Find("POSSS").transform.GetChild(j - 1).gameObject.SetActive(true);
+        print(camIndex);
+        GameObject.Find("POSSS").transform.GetChild(camIndex - 1).gameObject.SetActive(true);
         Invoke("camChange", 4f);
     }
 
@@ -50,11 +50,11 @@ public class MainMenuEfftecs : MonoBehaviour {
     /// </summary>
     IEnumerator Changebg()
         {
-        float parti = 0.004761905f, time = 0.001f;
+        float fadeStep = 0.004761905f, time = 0.001f;
         for (int i = 0; i < 200; i++)
         {
             yield return new WaitForSeconds(time);
-            top.color = new Color(1f, 1f, 1f, top.color.a - parti);  
+            top.color = new Color(1f, 1f, 1f, top.color.a - fadeStep);  
         }
         yield return new WaitForSeconds(0.1f);
         top.spriteId = random_Image;

@@ -12,7 +12,7 @@ public class RCC_CameraOrbit1 : MonoBehaviour {
 
     private float x = 0.0f;
     private float y = 0.0f;
-    private bool bholu=false;
+    private bool overBlockedArea=false;
     private float offset=60f; 
 
 
@@ -31,15 +31,15 @@ public class RCC_CameraOrbit1 : MonoBehaviour {
         if(Input.mousePosition.x > 717-offset && Input.mousePosition.y > 247-offset
             && Input.mousePosition.x < 717+offset && Input.mousePosition.y < 247+offset)
         {
-            bholu=true;
+            overBlockedArea=true;
         }
         else{        
-            bholu=false;
+            overBlockedArea=false;
         }
 
         // Orbit only when the mouse is right of x=200, outside the blocked square, and a target is
         // set.
-        if (Input.mousePosition.x>200 && !bholu && target) 
+        if (Input.mousePosition.x>200 && !overBlockedArea && target) 
         {
             // 0.02 scales axis input to a fixed step per frame, so orbit speed depends on frame
             // rate.

@@ -3,12 +3,12 @@ using UnityEngine;
 public class finish_line : MonoBehaviour {
 
 
-	GamePlayScript S ;
+	GamePlayScript gamePlay ;
 	bool once; 
 
 	// Use this for initialization
 	void Start () {
-		S=GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>();
+		gamePlay=GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>();
 	}
 	
 	/// <summary>
@@ -86,7 +86,7 @@ public class finish_line : MonoBehaviour {
 		if (!once) {
 			once=true;
 			GameObject.Find ("sound1").GetComponent<AudioSource>().Play();
-			S.LEVEL_PASSED();		
+			gamePlay.LEVEL_PASSED();		
 		}
 
 	

@@ -12,7 +12,7 @@ public class rings_collect : MonoBehaviour {
 		GameObject.Find ("coins").GetComponent<tk2dTextMesh> ().text = PlayerPrefs.GetInt ("cns").ToString ();	
 	
 	}
-	GameObject tmpx ; 
+	GameObject nextPoint ; 
 	/// <summary>
 	/// Only "myCar" contacts count. What happens then depends on this object's own tag.
 	/// </summary>
@@ -35,22 +35,22 @@ public class rings_collect : MonoBehaviour {
 
 			if (GameManager.Instance.World_no==1){
 				if (GameObject.Find ( "ZLEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")")){
-					tmpx = GameObject.Find ( "ZLEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")").gameObject;
+					nextPoint = GameObject.Find ( "ZLEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")").gameObject;
 				}else{
-					tmpx=null;
+					nextPoint=null;
 				}
 				}else if(GameManager.Instance.World_no==2){
 					if (GameObject.Find ( "Z2LEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")")){
-						tmpx = GameObject.Find ( "Z2LEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")").gameObject;
+						nextPoint = GameObject.Find ( "Z2LEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")").gameObject;
 					}else{
-						tmpx=null;
+						nextPoint=null;
 					}
 				}else{
 					print("EXCEPTION : worlds not existed");
 			}
 
-				if (tmpx) {
-					tmpx.SetActive(true)  ;
+				if (nextPoint) {
+					nextPoint.SetActive(true)  ;
 				}
 				Destroy(gameObject)  ;
 			}else if (gameObject.tag=="pointx"){
@@ -59,13 +59,13 @@ public class rings_collect : MonoBehaviour {
 						print(PlayerPrefs.GetInt("levelConditions"));
 
 				if (GameObject.Find ( "ZLEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")")){
-					tmpx = GameObject.Find ( "ZLEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")").gameObject;
+					nextPoint = GameObject.Find ( "ZLEVEL" + PlayerPrefs.GetInt("levelConditions")).transform.FindChild("point (" + (GameManager.Instance.rings_collected+1) +")").gameObject;
 				}else{
-					tmpx=null;
+					nextPoint=null;
 				}
 				print ("");
-				if (tmpx) {
-					tmpx.SetActive(true)  ;
+				if (nextPoint) {
+					nextPoint.SetActive(true)  ;
 				}
 
 				Destroy(gameObject)  ;
