@@ -22,10 +22,10 @@ public class GameManager {
 	public int World_no = 1;
 	public int CAR_no = 1;
 	public int Character_no;
-	public Color CAR_COLORR;
+	public Color CAR_COLOR;
 	public bool tag = true;
 	public bool fromLevelToSelection;
-	public float time1_audio, time2_audio;
+	public float selectionMusicTime, mainMenuMusicTime;
 	public bool b_ExitDialogEnable;
 	public int rings_collected;
 	public bool onetime;

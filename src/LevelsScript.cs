@@ -82,7 +82,7 @@ public GameObject loadingMenu;
     void getcar2()
     {
         // CAR_no is 1-based, faces is 0-based: car 3 takes faces[2].
-        GameManager.Instance.CAR_COLORR = GameObject.Find("UNI").transform.FindChild("Menu2").GetComponent<control_bt>().faces[GameManager.Instance.CAR_no - 1].color;
+        GameManager.Instance.CAR_COLOR = GameObject.Find("UNI").transform.FindChild("Menu2").GetComponent<control_bt>().faces[GameManager.Instance.CAR_no - 1].color;
         GameObject go = Instantiate(GameObject.Find("CAR" + GameManager.Instance.CAR_no), GameObject.Find("CAR_UNI").transform) as GameObject;
         go.transform.parent = GameObject.Find("CAR_UNI").transform;
         go.transform.localPosition = Vector3.zero;

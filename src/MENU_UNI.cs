@@ -124,7 +124,7 @@ public class MENU_UNI : MonoBehaviour
             this.gameObject.transform.GetChild(0).gameObject.SetActive(false);
         }
         // Resumes music where the previous scene left it, using the shared GameManager time.
-        BGS.time = GameManager.Instance.time2_audio;
+        BGS.time = GameManager.Instance.mainMenuMusicTime;
         if (GameManager.Instance.fromLevelToSelection)
         {
             // Coming back from a level starts at 2 so move(1) opens the level list (3).
@@ -140,7 +140,7 @@ public class MENU_UNI : MonoBehaviour
 
             Application.LoadLevel(Application.loadedLevel - 1);
         }
-        GameManager.Instance.time1_audio = BGS.time;
+        GameManager.Instance.selectionMusicTime = BGS.time;
     }
     void all_false_except(int x)
     {

@@ -70,7 +70,7 @@ public class MainMenuEfftecs : MonoBehaviour {
     {
         
         Time.timeScale = 1;
-        BGS.time = GameManager.Instance.time1_audio;
+        BGS.time = GameManager.Instance.selectionMusicTime;
         GameManager.Instance.fromLevelToSelection = false;
         iTween.MoveTo(GameObject.Find("play"), iTween.Hash("y", -1.92f, "time", 1f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
         iTween.MoveTo(GameObject.Find("rateUs"), iTween.Hash("y", -1.92f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic));
@@ -100,7 +100,7 @@ public class MainMenuEfftecs : MonoBehaviour {
         if (BGS)
         {
             // Stores the music position every frame so the next scene can resume from it.
-            GameManager.Instance.time2_audio = BGS.time;
+            GameManager.Instance.mainMenuMusicTime = BGS.time;
         }
 	}
 	

@@ -19,7 +19,7 @@ public class control_jet_shop : MonoBehaviour {
 			locker.SetActive (true);
 			purchaser.SetActive (true);
 			panel_purchase.cash = 1000;
-			panel_purchase.jestski = jet;
+			panel_purchase.jetski = jet;
 			panel_purchase.world = false;
 		} else {
 			locker.SetActive (false);

@@ -6,10 +6,10 @@ public class panel_purchase : MonoBehaviour {
 	public GameObject funds; 
 	/// <summary>
 	/// Callers set these statics before opening the panel. cash is the price and world picks a
-	/// world 2 unlock over a jet-ski unlock. A jestski of 0 or less unlocks nothing.
+	/// world 2 unlock over a jet-ski unlock. A jetski of 0 or less unlocks nothing.
 	/// </summary>
 	public static int cash= 0; 
-	public static int jestski ; 
+	public static int jetski ; 
 	public static bool world = false; 
 	prefs1 obj = new prefs1();
 
@@ -62,9 +62,9 @@ public class panel_purchase : MonoBehaviour {
 			}	
 			else{
 				// JETS
-				if (jestski > 0) {
-					// unlock jestski
-					obj.unlock_jetski (jestski);
+				if (jetski > 0) {
+					// unlock jetski
+					obj.unlock_jetski (jetski);
 				}
 			}
 			

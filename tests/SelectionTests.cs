@@ -89,7 +89,7 @@ public class SelectionTests
         Play.ToLevels();
         Play.Do("wait 0.1");
         Assert.Equal("CAR1(Clone)", Play.Find("CAR_UNI").transform.GetChild(0).name);
-        Assert.Equal(1, GameManager.Instance.CAR_COLORR.r);
+        Assert.Equal(1, GameManager.Instance.CAR_COLOR.r);
         Assert.Equal("Level 1", Play.Text("lvlx"));
         Assert.StartsWith("DRIVE TO FUEL STATION", Play.Text("story Menu3"));
         Assert.False(Play.Find("LOCK").activeSelf);
@@ -132,7 +132,7 @@ public class SelectionTests
         Assert.Equal(0, Play.Find("panel_bound").transform.localScale.x, 3);
         Play.Do("send Menu3 b_garage", "wait 1");
         Assert.Equal(new[] { false, true, false, true, true }, Pages());
-        Assert.Equal(2, panel_purchase.jestski);
+        Assert.Equal(2, panel_purchase.jetski);
         Assert.False(panel_purchase.world);
         Assert.Contains("1000 coins", Play.Text("purchase text"));
         Assert.Equal(0, Play.Find("panel_purchase").transform.localPosition.y, 3);
