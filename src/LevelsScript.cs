@@ -206,7 +206,7 @@ public GameObject loadingMenu;
 		if (GameManager.Instance.World_no == 1 && !btnPress && traverse <= PlayerPrefs.GetInt("Level"))
 		{
             btnPress = true;
-            ((GameObject)this.gameObject.transform.parent.gameObject).GetComponent<MENU_UNI>().showCam.SetActive(false);
+            transform.parent.GetComponent<MENU_UNI>().showCam.SetActive(false);
  			PlayerPrefs.SetInt("levelConditions", traverse);
 			iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.4f, "delay", 0.2f, "easetype", iTween.EaseType.linear));
 			StartCoroutine(sim1());
@@ -223,8 +223,7 @@ public GameObject loadingMenu;
             // label reads 50%.
             tempTime = time / 360;
             counter -= 1;
-            float flo = ((step / 360.0f) * 100f);
-            percent = (int)flo;
+            percent = (int)(step / 360.0f * 100f);
             print(percent);
             GameObject.Find("perc").GetComponent<tk2dTextMesh>().text = percent + "%";
             iTween.RotateTo(GameObject.Find("pivotcir"), iTween.Hash("z", counter, "time", tempTime, "isLocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "ins", "oncompletetarget", gameObject));
@@ -270,9 +269,7 @@ public GameObject loadingMenu;
     }
     void ins2(float angle)
     {
-        float temp = 0f;
-
-        temp = GameObject.Find("rnd (1)").transform.localEulerAngles.z;
+        float temp = GameObject.Find("rnd (1)").transform.localEulerAngles.z;
         while (temp > angle)
         {
             t = Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;

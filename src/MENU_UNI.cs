@@ -66,8 +66,7 @@ public class MENU_UNI : MonoBehaviour
         if (result == ShowResult.Finished)
         {
             // A fully watched video adds 200 to the saved "cns" count.
-            int Rwrd = PlayerPrefs.GetInt("cns") + 200;
-            PlayerPrefs.SetInt("cns", Rwrd);
+            PlayerPrefs.SetInt("cns", PlayerPrefs.GetInt("cns") + 200);
             Debug.Log("award given. Result was :: " + result);
             here();
         }

@@ -32,8 +32,7 @@ public class MainMenuEfftecs : MonoBehaviour {
 
     void playa___()
     {
-        prefs1 newz = new prefs1();
-        newz.setFIRST();
+        new prefs1().setFIRST();
     }
     
     void BG_CHANGER()
@@ -41,8 +40,7 @@ public class MainMenuEfftecs : MonoBehaviour {
         bot.spriteId = random_Image;
         StopAllCoroutines();
         StartCoroutine("Changebg");
-        float time = Random.Range(6.9f, 10f);
-        Invoke("BG_CHANGER", time);
+        Invoke("BG_CHANGER", Random.Range(6.9f, 10f));
     }
     /// <summary>
     /// Fades the top image over 200 short waits, then swaps it and restores full alpha so the

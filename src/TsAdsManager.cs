@@ -132,14 +132,10 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public void InitializeUnityAds()
     {
-		string GameID = null;
-    	
         // The Android Unity id is used on every platform.
-        GameID = AndroidUnityIDLoc;
-     	
 		if(Advertisement.isSupported)
 		{
-        	Advertisement.Initialize(GameID);  
+        	Advertisement.Initialize(AndroidUnityIDLoc);  
 		}   
     }  
     

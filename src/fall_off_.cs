@@ -47,15 +47,14 @@ public class fall_off_ : MonoBehaviour {
 	
 
 	void checker(Transform t){
-		GameObject g = t.gameObject;
-		if (g.GetComponent<Rigidbody>()) {
-			g.GetComponent<Rigidbody>().isKinematic=false;
+		if (t.GetComponent<Rigidbody>()) {
+			t.GetComponent<Rigidbody>().isKinematic=false;
 		}
 	}
 
 	public void FALSE_BODIES (){
 		
-		Transform target = FindTransform(player.transform, "ARasdasdasdROW__");
+		FindTransform(player.transform, "ARasdasdasdROW__");
 		print (count_objects);
 
 	}

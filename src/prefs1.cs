@@ -17,7 +17,7 @@ public class prefs1 : MonoBehaviour {
 
 	public const string WORLD2 = "WORLD22";
 
-	public string[] JETS = new string[]{"JETSKI1","JETSKI2","JETSKI3","JETSKI4","JETSKI5"};
+	public string[] JETS = new string[]{JETSKI1,JETSKI2,JETSKI3,JETSKI4,JETSKI5};
 
 	/// <summary>
 	/// Stored value 1 means locked, 0 unlocked: only the first jetski starts open.

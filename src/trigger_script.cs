@@ -22,8 +22,7 @@ public class trigger_script : MonoBehaviour {
 			{
 				print("by TRI ship : "+other.transform.name);
 				once=true;
-				dec ay = new dec();
-	        	ay.ship_crash(other.gameObject.name,other.gameObject.tag,gameObject);
+				new dec().ship_crash(other.gameObject.name,other.gameObject.tag,gameObject);
 			}
 		}
 		else if(other.transform.tag=="water" && gameObject.transform.name=="drown col")
@@ -33,8 +32,7 @@ public class trigger_script : MonoBehaviour {
 			other.transform.gameObject.GetComponent<BoxCollider>().isTrigger = true;
 			
 			if(!once){print(other.transform.name);once=true;
-			dec a = new dec();
-	        a.DROWN_LAND_VEHICLE(other.gameObject.name,other.gameObject.tag,gameObject);
+			new dec().DROWN_LAND_VEHICLE(other.gameObject.name,other.gameObject.tag,gameObject);
 			GameObject.Find("Textdr").GetComponent<tk2dSprite>().spriteId = 0;
 			// Pausing waits 1s so the drown sprite and handling can show before time stops.
 			this.Invoke("AZ", 1);
